@@ -1,0 +1,9 @@
+using System.Web;
+
+namespace TermProject2.Models
+{
+    public interface IAdminRepository
+    {
+        void delete(int s);
+    }
+}

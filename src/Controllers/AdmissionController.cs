@@ -71,7 +71,7 @@ namespace TermProject2.Controllers
                 HttpPostedFileBase file = Request.Files[i];
                 if (file == null || file.ContentLength == 0)
                     continue;
-                string path = System.IO.Path.Combine(Server.MapPath("~\\Files"), System.IO.Path.GetFileName(file.FileName));
+                string path = System.IO.Path.Combine(Server.MapPath("~/Files"), System.IO.Path.GetFileName(file.FileName));
                 file.SaveAs(path);
             }
 

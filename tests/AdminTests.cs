@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using System.Net.Http;
+using Xunit;
+
+namespace TermProject2.Tests
+{
+    public class AdminTests : SiteTests
+    {
+        private HttpResponseMessage LogIn(string password) =>
+            Post("Admin/check", new Dictionary<string, string> { { "username", "admin" }, { "password", password } });
+
+        [Fact]
+        public void LoginTakesOnlyAnAdminsPassword()
+        {
+            Assert.Contains("type=\"password\"", LogIn("wrong").Content.ReadAsStringAsync().Result);
+            Assert.Equal("/Admin/admin", PathOf(LogIn("admin")));
+        }
+
+        [Fact]
+        public void LogoutGoesToTheAdmissionIndex() => Assert.Equal("/Admission/index", PathOf(Client.GetAsync("Admin/logout").Result));
+
+        [Fact]
+        public void LookUpByRegistrationId()
+        {
+            var cnic = NewCnic();
+            var id = Apply(cnic);
+            Assert.Contains(cnic, Get("Admin/check2?reg=" + id));
+            Assert.Equal(Get("Admin/check2?reg=" + id), Get("Admin/check3?reg=" + id));
+            Assert.Contains(cnic, Get("Admin/Load?regid=" + id));
+        }
+
+        [Fact]
+        public void MarkChangesStatusAndCgpa()
+        {
+            var cnic = NewCnic();
+            var id = Apply(cnic);
+            Assert.Contains("name=\"percent\"", Get("Admin/Load2?regid=" + id));
+            var form = Form(cnic);
+            form["regid"] = id;
+            form["percent"] = "3.9";
+            form["status"] = "accepted";
+            Assert.Equal("/Admin/admin", PathOf(Post("Admin/edit2", form)));
+            var json = Get("Admin/check2?reg=" + id);
+            Assert.Contains("\"cgpa\":\"3.9\"", json);
+            Assert.Contains("\"status\":\"accepted\"", json);
+        }
+
+        [Fact]
+        public void DeleteThroughTheRepositoryAndThroughTheContext()
+        {
+            foreach (var action in new[] { "deleteapp3", "deleteapp2" })
+            {
+                var id = Apply(NewCnic());
+                Get("Admin/" + action + "?id=" + id);
+                Assert.Equal("false", Get("Admin/check2?reg=" + id));
+            }
+        }
+
+        [Fact]
+        public void AdminPagesAnswer() => GetEach("Admin/login Admin/admin Admin/checkapp Admin/markapp Admin/tryit Admin/deleteapp");
+    }
+}

@@ -1,13 +1,10 @@
-using System.Collections.Generic;
-using System.Net.Http;
 using Xunit;
 
 namespace TermProject2.Tests
 {
     public class AdminTests : SiteTests
     {
-        private HttpResponseMessage LogIn(string password) =>
-            Post("Admin/check", new Dictionary<string, string> { { "username", "admin" }, { "password", password } });
+        public AdminTests() => LogIn("admin");
 
         [Fact]
         public void LoginTakesOnlyAnAdminsPassword()
@@ -54,6 +51,21 @@ namespace TermProject2.Tests
                 Get("Admin/" + action + "?id=" + id);
                 Assert.Equal("false", Get("Admin/check2?reg=" + id));
             }
+        }
+
+        [Fact]
+        public void WithoutALoginAdminActionsGoToLoginAndChangeNothing()
+        {
+            var cnic = NewCnic();
+            var form = Form(cnic);
+            form["regid"] = Apply(cnic);
+            form["percent"] = "3.9";
+            form["status"] = "accepted";
+            Client.GetAsync("Admin/logout").Wait();
+            Assert.Equal("/Admin/login", PathOf(Post("Admin/edit2", form)));
+            foreach (var action in new[] { "deleteapp3?id=", "deleteapp2?id=", "check2?reg=" })
+                Assert.Equal("/Admin/login", PathOf(Client.GetAsync("Admin/" + action + form["regid"]).Result));
+            Assert.Contains("\"status\":\"\"", Get("Admission/check?cnic=" + cnic));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net.Http;
 using Xunit;
 
@@ -57,19 +58,24 @@ namespace TermProject2.Tests
             form["regid"] = Apply(cnic);
             form["percent"] = "3.0";
             form["status"] = "accepted";
+            LogIn("admin");
             Post("Admin/edit2", form);
             Assert.Contains("fname1 lname1: accepted", Get("Admission/Load2?cnic=" + cnic));
         }
 
         [Fact]
-        public void UploadSavesTheFileInFiles()
+        public void UploadKeepsEachFileInFilesEvenUnderTheSameName()
         {
             var name = NewCnic() + ".txt";
-            var content = new MultipartFormDataContent { { new StringContent("marks"), "file", name } };
-            Assert.Equal("/Admission/register", PathOf(Client.PostAsync("Admission/upload2", content).Result));
-            var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../src/Files", name);
-            Assert.Equal("marks", File.ReadAllText(path));
-            File.Delete(path);
+            foreach (var marks in new[] { "marks1", "marks2" })
+            {
+                var content = new MultipartFormDataContent { { new StringContent(marks), "file", name } };
+                Assert.Equal("/Admission/register", PathOf(Client.PostAsync("Admission/upload2", content).Result));
+            }
+            var files = Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../src/Files"), "*" + name);
+            Assert.Equal(new[] { "marks1", "marks2" }, files.Select(File.ReadAllText).OrderBy(x => x));
+            foreach (var file in files)
+                File.Delete(file);
         }
 
         [Fact]

@@ -15,6 +15,9 @@ namespace TermProject2.Tests
 
         protected HttpResponseMessage Post(string path, Dictionary<string, string> form) => Client.PostAsync(path, new FormUrlEncodedContent(form)).Result;
 
+        protected HttpResponseMessage LogIn(string password) =>
+            Post("Admin/check", new Dictionary<string, string> { { "username", "admin" }, { "password", password } });
+
         protected static string PathOf(HttpResponseMessage response) => response.RequestMessage.RequestUri.AbsolutePath;
 
         protected static string NewCnic() => Guid.NewGuid().ToString("N");

@@ -17,6 +17,19 @@ namespace TermProject2.Controllers
             repo = obj;
         }
 
+        protected override void OnActionExecuting(ActionExecutingContext filterContext)
+        {
+            if (Session["uname"] == null && !new[] { "login", "check", "logout" }.Contains(filterContext.ActionDescriptor.ActionName))
+                filterContext.Result = RedirectToAction("login");
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                cx.Dispose();
+            base.Dispose(disposing);
+        }
+
 
         public ActionResult checkapp() 
         {
@@ -131,7 +144,8 @@ namespace TermProject2.Controllers
 
             s = cx.students.Find(uid);
 
-            cx.students.Remove(s);    
+            if (s != null)
+                cx.students.Remove(s);    
             cx.SaveChanges();
             return RedirectToAction("admin");
         }

@@ -17,6 +17,13 @@ namespace TermProject2.Controllers
             repo = obj;
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                cx.Dispose();
+            base.Dispose(disposing);
+        }
+
         // GET: Admission
         public ActionResult Index()
         {   
@@ -71,7 +78,7 @@ namespace TermProject2.Controllers
                 HttpPostedFileBase file = Request.Files[i];
                 if (file == null || file.ContentLength == 0)
                     continue;
-                string path = System.IO.Path.Combine(Server.MapPath("~/Files"), System.IO.Path.GetFileName(file.FileName));
+                string path = System.IO.Path.Combine(Server.MapPath("~/Files"), Guid.NewGuid().ToString("N") + "_" + System.IO.Path.GetFileName(file.FileName));
                 file.SaveAs(path);
             }
 

@@ -11,7 +11,8 @@ namespace TermProject2.Models
             { 
                 student x = new student();
                 x = cx.students.Find(id);
-                cx.students.Remove(x);
+                if (x != null)
+                    cx.students.Remove(x);
                 cx.SaveChanges();
 
             }

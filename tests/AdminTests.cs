@@ -29,13 +29,9 @@ namespace TermProject2.Tests
         [Fact]
         public void MarkChangesStatusAndCgpa()
         {
-            var cnic = NewCnic();
-            var id = Apply(cnic);
+            var form = AcceptForm(NewCnic());
+            var id = form["regid"];
             Assert.Contains("name=\"percent\"", Get("Admin/Load2?regid=" + id));
-            var form = Form(cnic);
-            form["regid"] = id;
-            form["percent"] = "3.9";
-            form["status"] = "accepted";
             Assert.Equal("/Admin/admin", PathOf(Post("Admin/edit2", form)));
             var json = Get("Admin/check2?reg=" + id);
             Assert.Contains("\"cgpa\":\"3.9\"", json);
@@ -57,10 +53,7 @@ namespace TermProject2.Tests
         public void WithoutALoginAdminActionsGoToLoginAndChangeNothing()
         {
             var cnic = NewCnic();
-            var form = Form(cnic);
-            form["regid"] = Apply(cnic);
-            form["percent"] = "3.9";
-            form["status"] = "accepted";
+            var form = AcceptForm(cnic);
             Client.GetAsync("Admin/logout").Wait();
             Assert.Equal("/Admin/login", PathOf(Post("Admin/edit2", form)));
             foreach (var action in new[] { "deleteapp3?id=", "deleteapp2?id=", "check2?reg=" })

@@ -54,12 +54,8 @@ namespace TermProject2.Tests
         public void StatusPageShowsTheNameAndTheStatusThatTheAdminMarked()
         {
             var cnic = NewCnic();
-            var form = Form(cnic);
-            form["regid"] = Apply(cnic);
-            form["percent"] = "3.0";
-            form["status"] = "accepted";
             LogIn("admin");
-            Post("Admin/edit2", form);
+            Post("Admin/edit2", AcceptForm(cnic));
             Assert.Contains("fname1 lname1: accepted", Get("Admission/Load2?cnic=" + cnic));
         }
 

@@ -33,6 +33,16 @@ namespace TermProject2.Tests
             return Regex.Match(Get("Admission/check?cnic=" + cnic), "\"Id\":(\\d+)").Groups[1].Value;
         }
 
+        // Applies and answers the admin's form that marks the application accepted with a CGPA of 3.9.
+        protected Dictionary<string, string> AcceptForm(string cnic)
+        {
+            var form = Form(cnic);
+            form["regid"] = Apply(cnic);
+            form["percent"] = "3.9";
+            form["status"] = "accepted";
+            return form;
+        }
+
         protected void GetEach(string pages)
         {
             foreach (var page in pages.Split(' '))

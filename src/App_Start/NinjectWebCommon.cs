@@ -1,11 +1,3 @@
-using System;
-using System.Web;
-
-using Microsoft.Web.Infrastructure.DynamicModuleHelper;
-
-using Ninject;
-using Ninject.Web.Common;
-
 [assembly: WebActivatorEx.PreApplicationStartMethod(typeof(TermProject2.App_Start.NinjectWebCommon), "Start")]
 [assembly: WebActivatorEx.ApplicationShutdownMethodAttribute(typeof(TermProject2.App_Start.NinjectWebCommon), "Stop")]
 

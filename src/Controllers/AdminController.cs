@@ -85,23 +85,23 @@ namespace TermProject2.Controllers
 
         public ActionResult Load() 
         {
-            int userName = int.Parse(Request["regid"]);
-            var s = cx.students.Where(x => x.Id == userName).First();
+            int id = int.Parse(Request["regid"]);
+            var s = cx.students.Where(x => x.Id == id).First();
             return View(s);
         }
 
         public ActionResult Load2()
         {
-            int userName = int.Parse(Request["regid"]);
-            var s = cx.students.Where(x => x.Id == userName).First();
+            int id = int.Parse(Request["regid"]);
+            var s = cx.students.Where(x => x.Id == id).First();
             return View(s);
         }
 
         public ActionResult edit2(string regid) 
         {
-            int userName = int.Parse(regid);
+            int id = int.Parse(regid);
             var s = new student();
-            s = cx.students.Where(x => x.Id == userName).First();
+            s = cx.students.Where(x => x.Id == id).First();
             s.fname = Request["fname"];
             s.lname = Request["lname"];
             s.father = Request["father"];
@@ -154,15 +154,15 @@ namespace TermProject2.Controllers
         public ActionResult check()
         {
 
-            admin users = new admin();
+            admin user = new admin();
 
             string Username = Request["username"];
             string Password = Request["password"];
            
-                users = cx.admins.Where(x => x.uname.Equals(Username) && x.password.Equals(Password)).FirstOrDefault();
+                user = cx.admins.Where(x => x.uname.Equals(Username) && x.password.Equals(Password)).FirstOrDefault();
             
 
-            if (users != null && users.uname.Equals(Username) && users.password.Equals(Password))
+            if (user != null && user.uname.Equals(Username) && user.password.Equals(Password))
             {
                 Session["uname"] = Username;    
                 Session["pass"] = Password;

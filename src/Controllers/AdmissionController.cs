@@ -48,15 +48,15 @@ namespace TermProject2.Controllers
 
         public ActionResult Load()
         {
-            string userName = Request["cnic"];
-            var s = cx.students.Where(x => x.cnic.Equals(userName)).First();
+            string cnic = Request["cnic"];
+            var s = cx.students.Where(x => x.cnic.Equals(cnic)).First();
             return View(s);
         }
 
         public ActionResult Load2()
         {
-            string userName = Request["cnic"];
-            var s = cx.students.Where(x => x.cnic.Equals(userName)).First();
+            string cnic = Request["cnic"];
+            var s = cx.students.Where(x => x.cnic.Equals(cnic)).First();
             return View(s);
         }
 

@@ -100,8 +100,7 @@ namespace TermProject2.Controllers
         public ActionResult edit2(string regid) 
         {
             int id = int.Parse(regid);
-            var s = new student();
-            s = cx.students.Where(x => x.Id == id).First();
+            var s = cx.students.Where(x => x.Id == id).First();
             s.fname = Request["fname"];
             s.lname = Request["lname"];
             s.father = Request["father"];
@@ -140,9 +139,7 @@ namespace TermProject2.Controllers
         public ActionResult deleteapp2()
         {
             int uid = int.Parse(Request["id"]);
-            student s = new student();
-
-            s = cx.students.Find(uid);
+            student s = cx.students.Find(uid);
 
             if (s != null)
                 cx.students.Remove(s);    
@@ -154,12 +151,10 @@ namespace TermProject2.Controllers
         public ActionResult check()
         {
 
-            admin user = new admin();
-
             string Username = Request["username"];
             string Password = Request["password"];
            
-                user = cx.admins.Where(x => x.uname.Equals(Username) && x.password.Equals(Password)).FirstOrDefault();
+            admin user = cx.admins.Where(x => x.uname.Equals(Username) && x.password.Equals(Password)).FirstOrDefault();
             
 
             if (user != null && user.uname.Equals(Username) && user.password.Equals(Password))

@@ -96,8 +96,7 @@ namespace TermProject2.Controllers
 
         public ActionResult edit2(string cnic)
         {
-            student s = new student();
-            s = cx.students.Where(x => x.cnic.Equals(cnic)).First();
+            student s = cx.students.Where(x => x.cnic.Equals(cnic)).First();
             s.fname = Request["fname"];
             s.lname = Request["lname"];
             s.father = Request["father"];
@@ -121,15 +120,7 @@ namespace TermProject2.Controllers
         public ActionResult checkcnic(string cnic)
         {
 
-            student stud = new student();
-
             int p = cx.students.Where(x => x.cnic.Equals(cnic)).Count();
-            if (p > 0)
-            {
-                stud = cx.students.Where(x => x.cnic.Equals(cnic)).First();
-            }
-
-
             if (p > 0)
                 return Json(true, JsonRequestBehavior.AllowGet);
             return Json(false, JsonRequestBehavior.AllowGet);

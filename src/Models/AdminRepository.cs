@@ -9,8 +9,7 @@ namespace TermProject2.Models
         {
             using (Database1Entities3 cx=new Database1Entities3()) 
             { 
-                student x = new student();
-                x = cx.students.Find(id);
+                student x = cx.students.Find(id);
                 if (x != null)
                     cx.students.Remove(x);
                 cx.SaveChanges();

@@ -14,7 +14,7 @@ namespace TermProject2.Tests
         }
 
         [Fact]
-        public void LogoutGoesToTheAdmissionIndex() => Assert.Equal("/Admission/index", PathOf(Client.GetAsync("Admin/logout").Result));
+        public void LogoutGoesToTheAdmissionIndex() => Assert.Equal("/Admission/Index", PathOf(Client.GetAsync("Admin/logout").Result.EnsureSuccessStatusCode()));
 
         [Fact]
         public void LookUpByRegistrationId()

@@ -170,7 +170,7 @@ namespace TermProject2.Controllers
         public ActionResult logout() 
         {
             Session.Clear();
-            return Redirect("/Admission/index");
+            return Redirect("/Admission/Index");
         }
 
 
